@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Holds the list of storages only; nothing here saves or loads.
+/// Lists the storages whose slots a save holds; IS_MainMenu saves and restores them.
 /// </summary>
 public class IS_SaveLoadSystem : MonoBehaviour
 {

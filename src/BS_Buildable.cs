@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BS_Buildable : MonoBehaviour
+{
+	public bool inBuilding;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BS_BuildingController : MonoBehaviour
+{
+	public bool isBuilding;
+	public int currentID;
+}
