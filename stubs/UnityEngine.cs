@@ -95,6 +95,7 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T> () { return components.OfType<T> ().FirstOrDefault (); }
+		public T[] GetComponents<T> () { return components.OfType<T> ().ToArray (); }
 
 		public void SendMessage (string methodName, object value = null)
 		{
