@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -46,7 +47,10 @@ public static class Host
 		case "press": StandIn.pressed.Add (arg); break;
 		case "hold": StandIn.held.Add (arg); break;
 		case "release": StandIn.held.Remove (arg); break;
-		case "axis": StandIn.axes[arg] = float.Parse (rest); break;
+		case "axis":
+			int last = line.Trim ().LastIndexOf (' ');
+			StandIn.axes[line.Trim ().Substring (5, last - 5).Trim ()] = float.Parse (line.Trim ().Substring (last + 1));
+			break;
 		case "mouse":
 			string[] xy = rest == null ? new string[0] : rest.Split (' ');
 			StandIn.mouse = new Vector3 (float.Parse (arg), float.Parse (xy[0]), 0f);
@@ -84,7 +88,8 @@ public static class Host
 		// Looked at by name, the object's scripts also show their plain public fields.
 		foreach (MonoBehaviour script in fields ? go.GetComponents<MonoBehaviour> () : new MonoBehaviour[0])
 			Console.WriteLine (indent + "  " + script.GetType ().Name + ":" + string.Concat (script.GetType ().GetFields ()
-				.Where (f => f.DeclaringType.Assembly != typeof (Object).Assembly && (f.FieldType.IsPrimitive || f.FieldType == typeof (string))).Select (f => " " + f.Name + "=" + f.GetValue (script))));
+				.Where (f => f.DeclaringType.Assembly != typeof (GameObject).Assembly && (f.FieldType.IsPrimitive || f.FieldType == typeof (string) || typeof (IList).IsAssignableFrom (f.FieldType)))
+				.Select (f => " " + f.Name + "=" + (f.GetValue (script) is IList ? "[" + string.Join (",", ((IList)f.GetValue (script)).Cast<object> ()) + "]" : f.GetValue (script)))));
 		foreach (Transform child in go.transform) Look (child.gameObject, indent + "  ", false);
 	}
 }

@@ -389,6 +389,10 @@ public static class Scenes
 		sounds.possibleSounds.Add (new PossibleSound { weight = 2f, sound = new AudioClip ("groan_01") });
 		sounds.possibleSounds.Add (new PossibleSound { weight = 1f, sound = new AudioClip ("groan_02") });
 
+		GameObject wall = Obj ("WoodWall", null, 5f, 1f, 5f);
+		wall.tag = "Buildable";
+		wall.AddComponent<BS_Buildable> ();
+
 		Obj ("CompassArrow", null, 0f, 3f, 0f).AddComponent<CompassArrowHandler> ();
 
 		// Pause menu with its load and save panels.

@@ -10,8 +10,13 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string name_;
 		internal bool destroyed;
+
+		public string name {
+			get { return this is Component ? ((Component)this).gameObject.name : name_; }
+			set { name_ = value; }
+		}
 
 		internal virtual bool Dead { get { return destroyed; } }
 
