@@ -52,11 +52,13 @@ public static class Scenes
 		return c;
 	}
 
-	static List<Text> Slots (string name, GameObject parent)
+	/// <summary>Five slot labels, each set on the scripts' fields FIELD01..FIELD05.</summary>
+	static void Slots (string name, GameObject parent, string field, params object[] scripts)
 	{
-		var texts = new List<Text> ();
-		for (int i = 1; i <= 5; i++) texts.Add (Label (name + "_0" + i, parent, "slot " + i));
-		return texts;
+		for (int i = 1; i <= 5; i++) {
+			Text text = Label (name + "_0" + i, parent, "slot " + i);
+			foreach (object script in scripts) script.GetType ().GetField (field + "0" + i).SetValue (script, text);
+		}
 	}
 
 	static Canvas NewCanvas (string name, Camera camera)
@@ -95,24 +97,14 @@ public static class Scenes
 		menu.loadGame = load;
 		InGameMenuLoadHandler loadHandler = load.AddComponent<InGameMenuLoadHandler> ();
 		loadHandler.mainMenu = mainMenu;
-		List<Text> loadSlots = Slots ("LoadSlot", load);
-		menu.text_loadSlot_01 = loadHandler.text_loadSlot_01 = loadSlots[0];
-		menu.text_loadSlot_02 = loadHandler.text_loadSlot_02 = loadSlots[1];
-		menu.text_loadSlot_03 = loadHandler.text_loadSlot_03 = loadSlots[2];
-		menu.text_loadSlot_04 = loadHandler.text_loadSlot_04 = loadSlots[3];
-		menu.text_loadSlot_05 = loadHandler.text_loadSlot_05 = loadSlots[4];
+		Slots ("LoadSlot", load, "text_loadSlot_", menu, loadHandler);
 
 		menu.achievements = UI ("Achievements", canvas, false);
 		AchievementsShowHandler show = menu.achievements.AddComponent<AchievementsShowHandler> ();
 		menu.achievementsShowHandler = show;
 		show.handler = handler;
 		show.mainMenu = mainMenu;
-		List<Text> achievementSlots = Slots ("AchievementSlot", menu.achievements);
-		show.text_loadSlot_01 = achievementSlots[0];
-		show.text_loadSlot_02 = achievementSlots[1];
-		show.text_loadSlot_03 = achievementSlots[2];
-		show.text_loadSlot_04 = achievementSlots[3];
-		show.text_loadSlot_05 = achievementSlots[4];
+		Slots ("AchievementSlot", menu.achievements, "text_loadSlot_", show);
 
 		show.achievementsMenu = UI ("AchievementsMenu", canvas, false);
 		AchievementsShowHelper helper = show.achievementsMenu.AddComponent<AchievementsShowHelper> ();
@@ -402,20 +394,10 @@ public static class Scenes
 		foreach (string b in new[] { "Save", "Load", "Main menu", "Exit" }) Label ("Button_" + b.Replace (" ", ""), pause.inGameMenu_Main, b);
 		pause.inGameMenu_Load = UI ("InGameMenu_Load", pause.gameObject).AddComponent<InGameMenuLoadHandler> ();
 		pause.inGameMenu_Load.mainMenu = mainMenu;
-		List<Text> loadSlots = Slots ("LoadSlot", pause.inGameMenu_Load.gameObject);
-		pause.inGameMenu_Load.text_loadSlot_01 = loadSlots[0];
-		pause.inGameMenu_Load.text_loadSlot_02 = loadSlots[1];
-		pause.inGameMenu_Load.text_loadSlot_03 = loadSlots[2];
-		pause.inGameMenu_Load.text_loadSlot_04 = loadSlots[3];
-		pause.inGameMenu_Load.text_loadSlot_05 = loadSlots[4];
+		Slots ("LoadSlot", pause.inGameMenu_Load.gameObject, "text_loadSlot_", pause.inGameMenu_Load);
 		pause.inGameMenu_Save = UI ("InGameMenu_Save", pause.gameObject).AddComponent<InGameMenuSaveHandler> ();
 		pause.inGameMenu_Save.mainMenu = mainMenu;
-		List<Text> saveSlots = Slots ("SaveSlot", pause.inGameMenu_Save.gameObject);
-		pause.inGameMenu_Save.text_saveSlot_01 = saveSlots[0];
-		pause.inGameMenu_Save.text_saveSlot_02 = saveSlots[1];
-		pause.inGameMenu_Save.text_saveSlot_03 = saveSlots[2];
-		pause.inGameMenu_Save.text_saveSlot_04 = saveSlots[3];
-		pause.inGameMenu_Save.text_saveSlot_05 = saveSlots[4];
+		Slots ("SaveSlot", pause.inGameMenu_Save.gameObject, "text_saveSlot_", pause.inGameMenu_Save);
 
 		// Death menu and the spawner it uses.
 		GameObject deathCanvas = NewCanvas ("Canvas_PlayerDeath", camera).gameObject;
