@@ -48,13 +48,11 @@ public static class Host
 		case "hold": StandIn.held.Add (arg); break;
 		case "release": StandIn.held.Remove (arg); break;
 		case "axis":
-			int last = line.Trim ().LastIndexOf (' ');
-			StandIn.axes[line.Trim ().Substring (5, last - 5).Trim ()] = float.Parse (line.Trim ().Substring (last + 1));
+			// Axis names have spaces ("Mouse ScrollWheel"): the value is the last word.
+			string[] a = line.Trim ().Split (' ');
+			StandIn.axes[string.Join (" ", a, 1, a.Length - 2)] = float.Parse (a[a.Length - 1]);
 			break;
-		case "mouse":
-			string[] xy = rest == null ? new string[0] : rest.Split (' ');
-			StandIn.mouse = new Vector3 (float.Parse (arg), float.Parse (xy[0]), 0f);
-			break;
+		case "mouse": StandIn.mouse = new Vector3 (float.Parse (arg), float.Parse (rest), 0f); break;
 		case "send":
 		case "type":
 			GameObject go = GameObject.Find (arg);

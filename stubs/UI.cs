@@ -1,12 +1,12 @@
 // Stand-in for the Unity engine's UI: a Text's text and an Image's sprite, drawn by nothing.
 namespace UnityEngine.UI
 {
-	public class Text : Behaviour
+	public class Text : Component
 	{
 		public string text = "";
 	}
 
-	public class Image : Behaviour
+	public class Image : Component
 	{
 		public Sprite sprite;
 	}
@@ -15,7 +15,7 @@ namespace UnityEngine.UI
 namespace UnityEngine.EventSystems
 {
 	/// <summary>The scene's pointer events; the host passes them to the scripts by name.</summary>
-	public class EventSystem : Behaviour
+	public class EventSystem : Component
 	{
 	}
 }

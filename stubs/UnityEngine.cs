@@ -135,12 +135,7 @@ namespace UnityEngine
 		internal Component Copy () { return (Component)MemberwiseClone (); }
 	}
 
-	public class Behaviour : Component
-	{
-		public bool enabled = true;
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		internal bool started;
 
@@ -296,7 +291,7 @@ namespace UnityEngine
 
 		static bool Running (MonoBehaviour s)
 		{
-			return s.enabled && s != null && s.gameObject.activeInHierarchy;
+			return s != null && s.gameObject.activeInHierarchy;
 		}
 
 		/// <summary>Calls a script's method by name, as Unity's messages do; false when it has none.</summary>
