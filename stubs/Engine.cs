@@ -79,7 +79,7 @@ namespace UnityEngine
 			hitInfo = new RaycastHit ();
 			Vector3 d = direction.normalized;
 			float best = maxDistance;
-			foreach (Collider c in StandIn.objects.Where (g => g.activeInHierarchy && (layerMask & (1 << g.layer)) != 0).SelectMany (g => g.components).OfType<Collider> ()) {
+			foreach (Collider c in StandIn.Active<Collider> ().Where (c => (layerMask & (1 << c.gameObject.layer)) != 0)) {
 				Bounds b = c.bounds;
 				if (b.Contains (origin)) continue;
 				float near = 0f, far = best;

@@ -56,7 +56,7 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T> () where T : Object
 		{
-			return StandIn.objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components).OfType<T> ().FirstOrDefault ();
+			return StandIn.Active<T> ().FirstOrDefault ();
 		}
 	}
 
@@ -284,6 +284,12 @@ namespace UnityEngine
 			if (sceneToLoad != null) LoadScene (sceneToLoad);
 		}
 
+		/// <summary>The components of type T on the scene's active objects.</summary>
+		internal static IEnumerable<T> Active<T> ()
+		{
+			return objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components).OfType<T> ();
+		}
+
 		static List<MonoBehaviour> Scripts ()
 		{
 			return objects.SelectMany (g => g.components).OfType<MonoBehaviour> ().ToList ();
@@ -314,7 +320,7 @@ namespace UnityEngine
 
 		static void Triggers ()
 		{
-			List<Collider> colliders = objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components).OfType<Collider> ().ToList ();
+			List<Collider> colliders = Active<Collider> ().ToList ();
 			var now = new HashSet<KeyValuePair<Collider, Collider>> ();
 			for (int a = 0; a < colliders.Count; a++)
 				for (int b = a + 1; b < colliders.Count; b++)
