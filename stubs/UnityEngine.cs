@@ -51,7 +51,7 @@ namespace UnityEngine
 
 		public static void DestroyImmediate (Object obj)
 		{
-			if (obj != null) StandIn.Kill (obj);
+			StandIn.Kill (obj);
 		}
 
 		public static T FindObjectOfType<T> () where T : Object
@@ -339,6 +339,8 @@ namespace UnityEngine
 
 		internal static void Kill (Object obj)
 		{
+			// Destroying an object that is already gone does nothing, as in Unity.
+			if (obj == null) return;
 			GameObject go = obj as GameObject;
 			if (go == null) {
 				obj.destroyed = true;
