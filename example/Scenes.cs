@@ -149,8 +149,7 @@ public static class Scenes
 		GameObject dropPosition = Obj ("ItemDropPosition", player, 0f, 0.6f, 1.5f);
 		GameObject eyes = Obj ("Camera", player, 0f, 0.6f, 0f);
 		Camera camera = eyes.AddComponent<Camera> ();
-		AudioSource audio = eyes.AddComponent<AudioSource> ();
-		Box (eyes, 6f, 3f, 6f, true);
+		eyes.AddComponent<AudioSource> ();
 		GameObject hands = Obj ("Hands", eyes, 0.3f, -0.3f, 0.5f);
 		Animator handsAnimator = hands.AddComponent<Animator> ();
 		GameObject handItemPlace = Obj ("HandItemPlace", hands);
@@ -265,6 +264,8 @@ public static class Scenes
 		crafting.productPlace = (IS_ItemPlace_CraftingProduct)setUp (productObject, craftingStorage, productObject.AddComponent<IS_ItemPlace_CraftingProduct> ());
 		crafting.productPlace.isOther = true;
 		crafting.productPlace.craftingController = crafting;
+		// Restricted with no allowed items: only an empty cursor takes the product.
+		crafting.productPlace.usingRestrictedItems = true;
 
 		// What the mouse carries, the item tooltip and the other texts.
 		GameObject mouseObject = UI ("MouseItem", canvas);
@@ -298,7 +299,11 @@ public static class Scenes
 		raycasts.layerMask = 1 << storageLayer;
 		raycasts.storageTypesHandler = storageTypes;
 
-		IS_ItemPicker picker = eyes.AddComponent<IS_ItemPicker> ();
+		// The picker has its own object: its reach is a trigger box, its sound its own source.
+		GameObject pickerObject = Obj ("ItemPicker", eyes);
+		Box (pickerObject, 6f, 3f, 6f, true);
+		pickerObject.AddComponent<AudioSource> ();
+		IS_ItemPicker picker = pickerObject.AddComponent<IS_ItemPicker> ();
 		picker.layerMask = 1 << itemsLayer;
 		picker.storage = playerStorage;
 		picker.pickupSound = new AudioClip ("pickup");
@@ -408,6 +413,6 @@ public static class Scenes
 		death.playerSpawner = deathCanvas.AddComponent<PlayerSpawner> ();
 		death.playerSpawner.player = playerHealth;
 		death.playerSpawner.spawnPoint = spawnPoint.transform;
-		death.playerSpawner.delay = 1f;
+		death.playerSpawner.delay = 0.1f;
 	}
 }

@@ -46,6 +46,26 @@ public class IS_CraftingController : MonoBehaviour {
 
 		productPlace.GetItem(recipe.productID);
 
+		CheckNeeds ();
+
+		craftingInfoController.Open ();
+	}
+
+	// Update is called once per frame
+	void Update () {
+		// The needs are checked again each frame, so a need dropped since the recipe was chosen
+		// takes the product away.
+		if (currentRecipeID != -1)
+		{
+			CheckNeeds ();
+		}
+	}
+
+	/// <summary>
+	/// The product can be picked only while the player's storage holds every needed item.
+	/// </summary>
+	void CheckNeeds () {
+		recipeUnit recipe = recipes[currentRecipeID];
 		// Each need removes one matching item, so a need listed twice requires two items.
 		List<int> held = new List<int>();
 		for (int i = 0; i < playerStorage.itemPlaces.Count; i++)
@@ -62,8 +82,6 @@ public class IS_CraftingController : MonoBehaviour {
 			}
 		}
 		productPlace.canPick = hasAll;
-
-		craftingInfoController.Open ();
 	}
 
 	/// <summary>

@@ -100,7 +100,7 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void RecipeWithoutItsNeedsCannotBePicked ()
+	public void ProductIsRefusedWithoutItsNeedsOrWithAnItemCarried ()
 	{
 		NewGame ();
 		OpenInventory ();
@@ -109,7 +109,21 @@ public class RuleTests : GameTest
 		Click ("Product");
 		Assert.Equal (-1, MouseItem);
 		Assert.Equal (3, ItemIn ("Product"));
-		Assert.Equal (new[] { 0, 0, 1 }, new[] { ItemIn ("Slot_04"), ItemIn ("Slot_10"), ItemIn ("Slot_11") });
+
+		// The pistol carried: nothing is crafted and it stays on the cursor.
+		Click ("Slot_01");
+		Click ("Recipe_01");
+		Click ("Product");
+		Assert.Equal (2, MouseItem);
+		Assert.Equal (4, ItemIn ("Product"));
+		Click ("Slot_01");
+
+		// The stone dropped since the recipe was chosen (stepping aside, so Fire1 leaves the drop).
+		Click ("Slot_11", "Fire2");
+		Run ("axis Horizontal 2", "frames 1");
+		Click ("Product");
+		Assert.Equal (-1, MouseItem);
+		Assert.Equal (new[] { 0, 0, -1 }, new[] { ItemIn ("Slot_04"), ItemIn ("Slot_10"), ItemIn ("Slot_11") });
 	}
 
 	[Fact]
