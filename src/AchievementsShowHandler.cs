@@ -32,6 +32,7 @@ public class AchievementsShowHandler : MonoBehaviour
 
     public void Click_slot_01()
     {
+        if (IS_SaveLoad.savedGame_01 == null || IS_SaveLoad.savedGame_01.gameStatistics.playerName == null) return;
          // Flags are copied by index, so the saved unlocked array must have at least as many
          // entries as handler.achievements, in the same order.
          for(int i = 0; i < handler.achievements.Count;i++){
@@ -45,6 +46,7 @@ public class AchievementsShowHandler : MonoBehaviour
     }
     public void Click_slot_02()
     {
+        if (IS_SaveLoad.savedGame_02 == null || IS_SaveLoad.savedGame_02.gameStatistics.playerName == null) return;
         for(int i = 0; i < handler.achievements.Count;i++){
          handler.achievements[i].unlocked = IS_SaveLoad.savedGame_02.achievements.unlocked[i];
         }
@@ -55,6 +57,7 @@ public class AchievementsShowHandler : MonoBehaviour
 
     public void Click_slot_03()
     {
+        if (IS_SaveLoad.savedGame_03 == null || IS_SaveLoad.savedGame_03.gameStatistics.playerName == null) return;
          for(int i = 0; i < handler.achievements.Count;i++){
          handler.achievements[i].unlocked = IS_SaveLoad.savedGame_03.achievements.unlocked[i];
         }
@@ -65,6 +68,7 @@ public class AchievementsShowHandler : MonoBehaviour
 
     public void Click_slot_04()
     {
+        if (IS_SaveLoad.savedGame_04 == null || IS_SaveLoad.savedGame_04.gameStatistics.playerName == null) return;
          for(int i = 0; i < handler.achievements.Count;i++){
          handler.achievements[i].unlocked = IS_SaveLoad.savedGame_04.achievements.unlocked[i];
         }
@@ -75,6 +79,7 @@ public class AchievementsShowHandler : MonoBehaviour
 
     public void Click_slot_05()
     {
+        if (IS_SaveLoad.savedGame_05 == null || IS_SaveLoad.savedGame_05.gameStatistics.playerName == null) return;
          for(int i = 0; i < handler.achievements.Count;i++){
          handler.achievements[i].unlocked = IS_SaveLoad.savedGame_05.achievements.unlocked[i];
         }

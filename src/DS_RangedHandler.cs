@@ -29,6 +29,7 @@ public class DS_RangedHandler : MonoBehaviour {
 	public List<int> loadedClips;
 
 	private bool isReloading = false;
+	private int reloadingWeaponID = -1;
 
 
 	// Use this for initialization
@@ -89,6 +90,7 @@ public class DS_RangedHandler : MonoBehaviour {
 					// Repeated presses while reloading schedule no second Reload.
 					if (!isReloading)
 					{
+						reloadingWeaponID = currentWeaponID;
 						Invoke("Reload", database.rangedWeapons[currentWeaponID].weapon.reloadTime);
 					}
 					isReloading = true;
@@ -135,6 +137,12 @@ public class DS_RangedHandler : MonoBehaviour {
 	}
 	public void WeaponChanged()
 	{
+		// A delayed reload belongs to the weapon it was started on; switching to another drops it.
+		if (isReloading && reloadingWeaponID != currentWeaponID)
+		{
+			CancelInvoke("Reload");
+			isReloading = false;
+		}
 		currentTimeBetweenShots = database.rangedWeapons[currentWeaponID].weapon.timeBetweenShots;
 		// Starting the timer at the full interval lets the first shot after a switch fire at once.
 		timer = currentTimeBetweenShots;

@@ -141,10 +141,10 @@ public class IS_ItemPlace : IS_InteractableMouse
         if (itemID != -1)
         {
             GameObject drop = (Instantiate(storage.database.items[itemID].itemPrefab, pos.position, pos.rotation) as GameObject);
+            FindObjectOfType<GameStatistics>().itemsDropped++;
         }
         GetItem(-1);
         storage.UpdateStorage();
-        FindObjectOfType<GameStatistics>().itemsDropped++;
     }
 
     public void GetTexture()

@@ -82,6 +82,7 @@ public class IS_MouseItem : MonoBehaviour
 	{
 		yLimit = Screen.height/2 - 48;
 		xLimit = Screen.width/2 - 48;
+		graphicsTransform.localPosition = Vector3.zero;
 		
 		if (transform.localPosition.x > xLimit) {
 			graphicsTransform.localPosition = new Vector3 (-16, graphicsTransform.localPosition.y, 0);

@@ -68,10 +68,9 @@ public class IS_TitleShow : MonoBehaviour
 					text_desc.text = database.items[itemPlaces[a].itemID].description;
 					graphics.SetActive(true);
 					visibleIndex = a;
-				}
+				} else graphics.SetActive(false);
 				
-				// The first hovered slot ends the search even when empty, which hides nothing
-				// already hidden by the index check.
+				// The first hovered slot ends the search even when empty, which hides the tooltip.
 				return;
 			}
 		}

@@ -53,9 +53,8 @@ public class InGameMenuLoadHandler : MonoBehaviour
 
 	public void Load_01 () 
 	{
-		// A slot counts as saved only when its player name is set; savedGame_01 itself must not be
-		// null here.
-		if (IS_SaveLoad.savedGame_01.gameStatistics.playerName != null) {
+		// A slot counts as saved only when its player name is set; a null savedGame_01 is ignored.
+		if (IS_SaveLoad.savedGame_01 != null && IS_SaveLoad.savedGame_01.gameStatistics.playerName != null) {
 			IS_MouseLockController.ExitTotalPause();
 			load_01 = true;
 		}
@@ -68,7 +67,7 @@ public class InGameMenuLoadHandler : MonoBehaviour
 	
 	public void Load_02 () 
 	{
-		if (IS_SaveLoad.savedGame_02.gameStatistics.playerName != null) {
+		if (IS_SaveLoad.savedGame_02 != null && IS_SaveLoad.savedGame_02.gameStatistics.playerName != null) {
 			IS_MouseLockController.ExitTotalPause();
 			load_02 = true;
 		}
@@ -81,7 +80,7 @@ public class InGameMenuLoadHandler : MonoBehaviour
 	
 	public void Load_03 () 
 	{
-		if (IS_SaveLoad.savedGame_03.gameStatistics.playerName != null) {
+		if (IS_SaveLoad.savedGame_03 != null && IS_SaveLoad.savedGame_03.gameStatistics.playerName != null) {
 			IS_MouseLockController.ExitTotalPause();
 			load_03 = true;
 		}
@@ -94,7 +93,7 @@ public class InGameMenuLoadHandler : MonoBehaviour
 	
 	public void Load_04 () 
 	{
-		if (IS_SaveLoad.savedGame_04.gameStatistics.playerName != null) {
+		if (IS_SaveLoad.savedGame_04 != null && IS_SaveLoad.savedGame_04.gameStatistics.playerName != null) {
 			IS_MouseLockController.ExitTotalPause();
 			load_04 = true;
 		}
@@ -107,7 +106,7 @@ public class InGameMenuLoadHandler : MonoBehaviour
 	
 	public void Load_05 () 
 	{
-		if (IS_SaveLoad.savedGame_05.gameStatistics.playerName != null) {
+		if (IS_SaveLoad.savedGame_05 != null && IS_SaveLoad.savedGame_05.gameStatistics.playerName != null) {
 			IS_MouseLockController.ExitTotalPause();
 			load_05 = true;
 		}

@@ -143,6 +143,11 @@ namespace UnityEngine
 		{
 			StandIn.invokes.Add (new KeyValuePair<float, KeyValuePair<MonoBehaviour, string>> (Time.time + time, new KeyValuePair<MonoBehaviour, string> (this, methodName)));
 		}
+
+		public void CancelInvoke (string methodName)
+		{
+			StandIn.invokes.RemoveAll (i => i.Value.Key == this && i.Value.Value == methodName);
+		}
 	}
 
 	public class Transform : Component, IEnumerable

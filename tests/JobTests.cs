@@ -39,6 +39,8 @@ public class JobTests : GameTest
 		Run ("send Menu Click_Achievements");
 		Assert.Equal ("not saved yet", TextOf ("AchievementSlot_01"));
 		Assert.Equal ("Ann", TextOf ("AchievementSlot_03"));
+		Get<AchievementsShowHandler> ("Achievements").Click_slot_01 ();
+		Assert.True (Obj ("Achievements").activeSelf);
 		Run ("send Achievements Click_slot_03");
 		Assert.False (Obj ("Achievements").activeSelf);
 		Assert.Equal (new[] { false, true, false }, Get<AchievementsShowHelper> ("AchievementsMenu").locked_GameObjects.Select (g => g.activeSelf));
@@ -179,6 +181,9 @@ public class JobTests : GameTest
 		Assert.NotNull (Obj ("BulletMark(Clone)"));
 		Assert.NotNull (Obj ("Dust(Clone)"));
 		Assert.Equal (2, Stats.shotsShooted);
+		// The pistol's reload is dropped by a switch to the rifle, whose clip stays empty.
+		Run ("press Reload", "frames 1", "axis Mouse ScrollWheel -1", "frames 14");
+		Assert.Equal (0, Get<DS_RangedHandler> ("Camera").loadedClips[1]);
 	}
 
 	[Fact]
